@@ -1,4 +1,5 @@
 // Plain stand-in for Windows.UI.Xaml: it starts the app and holds what the window shows; nothing is drawn.
+using System.Collections.Generic;
 using Windows.ApplicationModel.Activation;
 
 namespace Windows.ApplicationModel.Activation
@@ -50,6 +51,12 @@ namespace Windows.UI.Xaml
     public class UIElement
     {
     }
+
+    public class RoutedEventArgs
+    {
+    }
+
+    public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
 }
 
 namespace Windows.UI.Xaml.Controls
@@ -64,5 +71,30 @@ namespace Windows.UI.Xaml.Controls
         public object ItemsSource { get; set; }
 
         public string DisplayMemberPath { get; set; }
+
+        public object SelectedItem { get; set; }
+    }
+
+    public class TextBox : UIElement
+    {
+        public string Text { get; set; }
+    }
+
+    public class Button : UIElement
+    {
+        public object Content { get; set; }
+
+        public event RoutedEventHandler Click;
+
+        // Presses the button, as a user would; for tests.
+        public void PerformClick()
+        {
+            Click?.Invoke(this, new RoutedEventArgs());
+        }
+    }
+
+    public class StackPanel : UIElement
+    {
+        public List<UIElement> Children { get; } = new List<UIElement>();
     }
 }

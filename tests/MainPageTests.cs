@@ -14,6 +14,13 @@ namespace Mvvm3_Basic.Tests
     {
         private static readonly string XmlPath = Path.Combine(AppContext.BaseDirectory, "ContactXML.xml");
 
+        // Starts the program through its entry point; returns what the window shows.
+        private static StackPanel Start()
+        {
+            typeof(Contact).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+            return (StackPanel)((Page)Window.Current.Content).Content;
+        }
+
         private static List<string> Stored()
         {
             return XDocument.Load(XmlPath).Descendants("Contact").Select(x => string.Join("|", x.Elements().Select(e => e.Value))).ToList();
@@ -24,14 +31,58 @@ namespace Mvvm3_Basic.Tests
             return ((IEnumerable<Contact>)list.ItemsSource).Select(c => c.CGuid + "|" + c.Name + "|" + c.Email);
         }
 
+        private static void Press(StackPanel panel, string content)
+        {
+            panel.Children.OfType<Button>().Single(b => (string)b.Content == content).PerformClick();
+        }
+
         [Fact]
         public void StartListsTheStoredContacts()
         {
-            typeof(Contact).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
-            ListView list = (ListView)((Page)Window.Current.Content).Content;
+            ListView list = Start().Children.OfType<ListView>().Single();
 
             Assert.NotEmpty(Stored());
             Assert.Equal(Stored(), Listed(list));
+        }
+
+        [Fact]
+        public void AddUpdateAndDeleteAContact()
+        {
+            StackPanel panel = Start();
+            ListView list = panel.Children.OfType<ListView>().Single();
+            TextBox[] boxes = panel.Children.OfType<TextBox>().ToArray();
+            List<string> before = Stored();
+            string name = "Added " + Guid.NewGuid();
+
+            boxes[0].Text = name;
+            boxes[1].Text = "a@example.com";
+            Press(panel, "Add");
+            Contact added = ((IEnumerable<Contact>)list.ItemsSource).Single(c => c.Name == name);
+            Assert.True(Guid.TryParse(added.CGuid, out _));
+            Assert.Contains(added.CGuid + "|" + name + "|a@example.com", Stored());
+
+            list.SelectedItem = added;
+            boxes[0].Text = name + " 2";
+            boxes[1].Text = "b@example.com";
+            Press(panel, "Update");
+            Assert.Contains(added.CGuid + "|" + name + " 2|b@example.com", Stored());
+            Assert.Equal(Stored(), Listed(list));
+
+            Press(panel, "Delete");
+            Assert.Equal(before, Stored());
+            Assert.Equal(before, Listed(list));
+        }
+
+        [Fact]
+        public void UpdateAndDeleteWithNothingSelectedLeaveTheFile()
+        {
+            StackPanel panel = Start();
+            string before = File.ReadAllText(XmlPath);
+
+            Press(panel, "Update");
+            Press(panel, "Delete");
+
+            Assert.Equal(before, File.ReadAllText(XmlPath));
         }
     }
 }
