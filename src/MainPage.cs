@@ -6,9 +6,7 @@ using Windows.UI.Xaml.Controls;
 
 namespace Mvvm3_Basic
 {
-    /// <summary>
-    /// The main page, built in code, since XAML can't be compiled here.
-    /// </summary>
+    // Built in code, since XAML can't be compiled here.
     public sealed class MainPage : Page
     {
         private DB db = new DB();
@@ -18,7 +16,6 @@ namespace Mvvm3_Basic
 
         public MainPage()
         {
-            // DB refills this same collection, so the list shows each load.
             db.contactlist = new ObservableCollection<Contact>();
             db.GetContactList();
             list.ItemsSource = db.contactlist;

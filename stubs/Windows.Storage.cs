@@ -1,5 +1,5 @@
-// Stand-in for the Windows Runtime storage and stream APIs that DB.cs calls: a small working
-// replacement over System.IO. Every task is complete when it is returned.
+// Working stand-in for the Windows Runtime storage and stream APIs, over System.IO.
+// Every task is complete when it is returned.
 using System;
 using System.IO;
 using System.Threading.Tasks;
@@ -12,7 +12,7 @@ namespace Windows.ApplicationModel
     {
         public static Package Current { get; } = new Package();
 
-        public StorageFolder InstalledLocation { get; } = new StorageFolder();
+        public StorageFolder InstalledLocation { get; } = new StorageFolder() { Path = AppContext.BaseDirectory };
     }
 }
 
@@ -24,12 +24,20 @@ namespace Windows.Storage
         ReadWrite
     }
 
-    // The install folder, the only folder there is.
+    public class ApplicationData
+    {
+        public static ApplicationData Current { get; } = new ApplicationData();
+
+        public StorageFolder LocalFolder { get; } = new StorageFolder() { Path = Directory.CreateDirectory(AppContext.BaseDirectory + "LocalState").FullName };
+    }
+
     public class StorageFolder
     {
+        public string Path { get; internal set; }
+
         public Task<StorageFile> GetFileAsync(string name)
         {
-            return Task.FromResult(new StorageFile() { Path = System.IO.Path.Combine(AppContext.BaseDirectory, name) });
+            return Task.FromResult(new StorageFile() { Path = System.IO.Path.Combine(Path, name) });
         }
     }
 
@@ -37,8 +45,17 @@ namespace Windows.Storage
     {
         internal string Path { get; set; }
 
+        public Task CopyAsync(StorageFolder folder)
+        {
+            File.Copy(Path, System.IO.Path.Combine(folder.Path, System.IO.Path.GetFileName(Path)));
+            return Task.CompletedTask;
+        }
+
         public Task<IRandomAccessStream> OpenAsync(FileAccessMode mode)
         {
+            // Only the local folder can be written to, as on Windows.
+            if (mode != FileAccessMode.Read && !Path.StartsWith(ApplicationData.Current.LocalFolder.Path))
+                throw new UnauthorizedAccessException(Path);
             FileAccess access = mode == FileAccessMode.Read ? FileAccess.Read : FileAccess.ReadWrite;
             return Task.FromResult<IRandomAccessStream>(new FileRandomAccessStream(Path, access));
         }
@@ -51,7 +68,7 @@ namespace Windows.Storage.Streams
     {
     }
 
-    // Shared, so that the same file can be loaded and saved while this stream is open.
+    // Shared, so the file can be loaded and saved while this stream is open.
     internal class FileRandomAccessStream : FileStream, IRandomAccessStream
     {
         internal FileRandomAccessStream(string path, FileAccess access)

@@ -1,4 +1,4 @@
-// Plain stand-in for Windows.UI.Xaml: it starts the app and holds what the window shows; nothing is drawn.
+// Plain stand-in for Windows.UI.Xaml: it starts the app and holds what the window shows.
 using System.Collections.Generic;
 using Windows.ApplicationModel.Activation;
 
@@ -11,11 +11,7 @@ namespace Windows.ApplicationModel.Activation
 
 namespace Windows.UI.Xaml
 {
-    public delegate void ApplicationInitializationCallback(ApplicationInitializationCallbackParams p);
-
-    public class ApplicationInitializationCallbackParams
-    {
-    }
+    public delegate void ApplicationInitializationCallback(object p);
 
     public class Application
     {
@@ -28,7 +24,7 @@ namespace Windows.UI.Xaml
 
         public static void Start(ApplicationInitializationCallback callback)
         {
-            callback(new ApplicationInitializationCallbackParams());
+            callback(null);
             Current.OnLaunched(new LaunchActivatedEventArgs());
         }
 
@@ -86,7 +82,7 @@ namespace Windows.UI.Xaml.Controls
 
         public event RoutedEventHandler Click;
 
-        // Presses the button, as a user would; for tests.
+        // For tests.
         public void PerformClick()
         {
             Click?.Invoke(this, new RoutedEventArgs());

@@ -12,9 +12,8 @@ namespace Mvvm3_Basic.Tests
 {
     public class MainPageTests
     {
-        private static readonly string XmlPath = Path.Combine(AppContext.BaseDirectory, "ContactXML.xml");
+        private static readonly string XmlPath = Path.Combine(AppContext.BaseDirectory, "LocalState", "ContactXML.xml");
 
-        // Starts the program through its entry point; returns what the window shows.
         private static StackPanel Start()
         {
             typeof(Contact).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
@@ -54,6 +53,11 @@ namespace Mvvm3_Basic.Tests
             List<string> before = Stored();
             string name = "Added " + Guid.NewGuid();
 
+            // With nothing selected, Update and Delete change nothing.
+            Press(panel, "Update");
+            Press(panel, "Delete");
+            Assert.Equal(before, Stored());
+
             boxes[0].Text = name;
             boxes[1].Text = "a@example.com";
             Press(panel, "Add");
@@ -71,18 +75,6 @@ namespace Mvvm3_Basic.Tests
             Press(panel, "Delete");
             Assert.Equal(before, Stored());
             Assert.Equal(before, Listed(list));
-        }
-
-        [Fact]
-        public void UpdateAndDeleteWithNothingSelectedLeaveTheFile()
-        {
-            StackPanel panel = Start();
-            string before = File.ReadAllText(XmlPath);
-
-            Press(panel, "Update");
-            Press(panel, "Delete");
-
-            Assert.Equal(before, File.ReadAllText(XmlPath));
         }
     }
 }

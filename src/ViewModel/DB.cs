@@ -8,11 +8,12 @@ using Mvvm3_Basic.Model;
 using System.Collections.ObjectModel;
 using System.Xml.Linq;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
 
 namespace Mvvm3_Basic.ViewModel
 {
     /// <summary>
-    /// Each public method reopens ContactXML.xml from the install folder, so no document is cached
+    /// Each public method reopens ContactXML.xml from the local folder, so no document is cached
     /// between calls.
     /// </summary>
     class DB
@@ -25,15 +26,23 @@ namespace Mvvm3_Basic.ViewModel
             set { _ContactList = value; }
         }
 
+        // The install folder is read-only, so the contacts are kept in a copy in the local folder.
+        private async Task<StorageFile> GetFileAsync()
+        {
+            StorageFolder local = ApplicationData.Current.LocalFolder;
+            if (!File.Exists(Path.Combine(local.Path, "ContactXML.xml")))
+                await (await Windows.ApplicationModel.Package.Current.InstalledLocation.GetFileAsync("ContactXML.xml")).CopyAsync(local);
+            return await local.GetFileAsync("ContactXML.xml");
+        }
+
         /// <summary>
         /// Callers cannot await this, so contactlist is filled only after the file read completes.
         /// </summary>
         public async void GetContactList()
         {
-            // set source folder as the folder where the app is installed and contact.xml
-            StorageFile file = await Windows.ApplicationModel.Package.Current.InstalledLocation.GetFileAsync("ContactXML.xml");
+            StorageFile file = await GetFileAsync();
             // filestream for reading with set file property
-            IRandomAccessStream stream = await file.OpenAsync(Windows.Storage.FileAccessMode.Read);
+            using IRandomAccessStream stream = await file.OpenAsync(Windows.Storage.FileAccessMode.Read);
 
             // readfile and run query
             var xml = XDocument.Load(stream.AsStreamForRead());
@@ -64,7 +73,7 @@ namespace Mvvm3_Basic.ViewModel
         public async void Save(Contact c)
         {
             //accessing xml
-            StorageFile file = await Windows.ApplicationModel.Package.Current.InstalledLocation.GetFileAsync("ContactXML.xml");
+            StorageFile file = await GetFileAsync();
             XmlDocument doc = null;
 
             using (IRandomAccessStream stream = await file.OpenAsync(Windows.Storage.FileAccessMode.ReadWrite))
@@ -102,7 +111,7 @@ namespace Mvvm3_Basic.ViewModel
         public async void Update(Contact c)
         {
             //accessing xml
-            StorageFile file = await Windows.ApplicationModel.Package.Current.InstalledLocation.GetFileAsync("ContactXML.xml");
+            StorageFile file = await GetFileAsync();
             XmlDocument doc = null;
 
             using (IRandomAccessStream stream = await file.OpenAsync(Windows.Storage.FileAccessMode.ReadWrite))
@@ -127,7 +136,7 @@ namespace Mvvm3_Basic.ViewModel
         public async void Delete(Contact c)
         {
             //accessing xml
-            StorageFile file = await Windows.ApplicationModel.Package.Current.InstalledLocation.GetFileAsync("ContactXML.xml");
+            StorageFile file = await GetFileAsync();
             XmlDocument doc = null;
 
             using (IRandomAccessStream stream = await file.OpenAsync(Windows.Storage.FileAccessMode.ReadWrite))
