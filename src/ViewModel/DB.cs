@@ -157,8 +157,7 @@ namespace Mvvm3_Basic.ViewModel
                 node.ParentNode.RemoveChild(node); //CGuid node
 
                 //removing the parent node
-                IXmlNode node2 = contactnode;
-                node2.ParentNode.RemoveChild(node2);
+                contactnode.ParentNode.RemoveChild(contactnode);
             }
 
             if (doc != null)
